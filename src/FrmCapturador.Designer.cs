@@ -52,6 +52,7 @@ namespace CapturaImagen
             this.cancelarToolStripMenuItem.Name = "cancelarToolStripMenuItem";
             this.cancelarToolStripMenuItem.Size = new System.Drawing.Size(141, 22);
             this.cancelarToolStripMenuItem.Text = "Cancelar";
+            this.cancelarToolStripMenuItem.Click += new System.EventHandler(this.cerrarToolStripMenuItem_Click);
             // 
             // FrmCapturador
             // 

@@ -138,6 +138,7 @@ namespace CapturaImagen
             // Unregister first, while the atom still backs the hotkey id, then release the atom.
             NativeMethods.UnregisterHotKey(this.Handle, m_HotkeyID);
             NativeMethods.GlobalDeleteAtom(m_HotkeyID);
+            ntiNotificador.Visible = false;
             Dispose();
         }
     }

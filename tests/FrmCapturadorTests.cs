@@ -103,5 +103,15 @@ namespace CapturaImagen.Tests
             }
         }
 
+        [Fact]
+        public void Cancelar_CierraYLiberaElFormulario()
+        {
+            var form = new FrmCapturador();
+            form.Show();
+
+            Campo<ToolStripMenuItem>(form, "cancelarToolStripMenuItem").PerformClick();
+
+            Assert.True(form.IsDisposed);
+        }
     }
 }
