@@ -38,7 +38,7 @@ namespace CapturaImagen
             try
             {
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures).ToString(new CultureInfo("es-VE"));
-                Image Finalmypic = CapturarImagen();
+                using Image Finalmypic = CapturarImagen();
 
                 path += "\\Capturas";
 
@@ -66,7 +66,7 @@ namespace CapturaImagen
             Bitmap printscreen = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height,
                                              System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
-            Graphics graphics = Graphics.FromImage(printscreen as Image);
+            using Graphics graphics = Graphics.FromImage(printscreen as Image);
 
             graphics.CopyFromScreen(Screen.PrimaryScreen.Bounds.X, Screen.PrimaryScreen.Bounds.Y,
                                            0, 0, Screen.PrimaryScreen.Bounds.Size, CopyPixelOperation.SourceCopy);
