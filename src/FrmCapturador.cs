@@ -75,7 +75,7 @@ namespace CapturaImagen
 
         private void RegistrarEnInicio(bool EsCheckeado)
         {
-            RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            using RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
 
             if (EsCheckeado)
             {
