@@ -42,9 +42,7 @@ namespace CapturaImagen
 
                 path += "\\Capturas";
 
-                bool folderExists = Directory.Exists(path);
-
-                if (!folderExists)
+                if (!Directory.Exists(path))
                     Directory.CreateDirectory(path);
 
                 // The file name is fixed, so each capture replaces the previous one.
@@ -66,7 +64,7 @@ namespace CapturaImagen
             Bitmap printscreen = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height,
                                              System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
-            using Graphics graphics = Graphics.FromImage(printscreen as Image);
+            using Graphics graphics = Graphics.FromImage(printscreen);
 
             graphics.CopyFromScreen(Screen.PrimaryScreen.Bounds.X, Screen.PrimaryScreen.Bounds.Y,
                                            0, 0, Screen.PrimaryScreen.Bounds.Size, CopyPixelOperation.SourceCopy);
