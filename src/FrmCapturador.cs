@@ -122,8 +122,8 @@ namespace CapturaImagen
         {
             // The atom string joins the thread id as 8 hex digits with the form's full type name,
             // so each thread and form pair gets its own hotkey id.
-            string tr = Thread.CurrentThread.ManagedThreadId.ToString("X8") + this.GetType().FullName;
-            this.m_HotkeyID = NativeMethods.GlobalAddAtom(tr);
+            string atomName = Thread.CurrentThread.ManagedThreadId.ToString("X8") + this.GetType().FullName;
+            this.m_HotkeyID = NativeMethods.GlobalAddAtom(atomName);
             // Registered in Load because the window handle exists by then, and WM_HOTKEY for
             // Ctrl+F12 is posted to this handle and handled in WndProc.
             NativeMethods.RegisterHotKey(this.Handle, m_HotkeyID,
